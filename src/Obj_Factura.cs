@@ -1306,7 +1306,7 @@ namespace Obj_Compras
                                 throw new S_Excepcion("E", "Los documentos pagados deben tener acuse de recibo de las mercaderias." +
                                                             "\nDebe ingresar nombre, rut y recinto del recibo.");
                             else
-                                this._ReciboMercaderias = new Obj_Recibos();
+                                Obj_Recibo = new Obj_Recibos();
                         }
                         else
                             if (Obj_Recibo.RutFirmante.ToString() == string.Empty || Obj_Recibo.RecintoRecibo.ToString() == string.Empty)

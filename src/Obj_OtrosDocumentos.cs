@@ -1565,7 +1565,7 @@ namespace Obj_Compras
                             if ((bool)this.Pagado)
                                 throw new S_Excepcion("E", "Los documentos pagados deben tener acuse de recibo de las mercaderias.\nDebe ingresar nombre, rut y recinto del recibo.");
                             else
-                                _ReciboMercaderias = new Obj_Recibos();
+                                Recibo = new Obj_Recibos();
                         }
                         else
                         {

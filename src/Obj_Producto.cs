@@ -134,12 +134,14 @@ namespace Obj_Compras
             }
             set
             {
-                // Unlike the other text fields, empty text is not turned into DBNull here. When
-                // the flag is true, an empty string is stored as "".
+                // Required only when permiteValoresVacios is false. When the flag is true, empty
+                // text becomes DBNull.
                 int maxLength = 20;
                 if (value == null)
                     _Unidad_Medida = DBNull.Value;
                 else if (value.ToString().Equals("null") | value == DBNull.Value)
+                    _Unidad_Medida = DBNull.Value;
+                else if (permiteValoresVacios == true & value.ToString() == string.Empty)
                     _Unidad_Medida = DBNull.Value;
                 else
                 {
