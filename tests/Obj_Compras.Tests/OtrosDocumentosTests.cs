@@ -87,6 +87,7 @@ namespace Obj_Compras.Tests
             {
                 var o = new Obj_OtrosDocumentos();
                 o.Fecha_Documento = "10-03-2024";
+                o.verificaPeriodo(new Obj_Tiempo { Mes = "3", Anio = "2024" });
                 o.verificaPeriodo(new Obj_Tiempo { Mes = "5", Anio = "2024" });
                 Assert.Empty(d.Tomar());
 
