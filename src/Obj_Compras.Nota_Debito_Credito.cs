@@ -85,8 +85,6 @@ namespace Obj_Compras
                     // parsed as long.
                     if (value.ToString().Length > int_cantMaxDigitos) throw new Util.S_Excepcion("E", "El código de la nota no puede tener más de " + int_cantMaxDigitos.ToString() + " dígitos.");
 
-                    // The bare catch also captures the negative-value S_Excepcion thrown inside,
-                    // so any failure here surfaces with the "numérico y entero" message.
                     try
                     {
                         long valor = long.Parse(value.ToString());
@@ -94,6 +92,10 @@ namespace Obj_Compras
                         if (valor < 0) throw new Util.S_Excepcion("E", "El código de la nota no debe ser menor que cero.");
 
                         this._CodNota = valor;
+                    }
+                    catch (Util.S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -488,10 +490,10 @@ namespace Obj_Compras
                 else if (this._DTE == System.DBNull.Value) return this._DTE;
                 else
                 {
-                    // The read has a side effect: when the exact declaration text is missing, it
+                    // The read has a side effect: when the document has no declaration, one
                     // is prepended and written back to the field, so later reads and
                     // DTE_SinDeclaracion see the prefixed form.
-                    if (!this._DTE.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>")) this._DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + this._DTE.ToString();
+                    if (!this._DTE.ToString().Contains("<?xml ")) this._DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + this._DTE.ToString();
                     return this._DTE;
                 }
             }
@@ -522,7 +524,7 @@ namespace Obj_Compras
                     this._DTE = xml_doc.OuterXml;
 
                     // Codigo para obtener el ID del DTE =====================================================
-                    _ID_DTE = xml_doc.SelectNodes("/*")[0]["Documento"].Attributes["ID"].Value;
+                    _ID_DTE = xml_doc.SelectNodes("/*")[0].SelectSingleNode("*").Attributes["ID"].Value;
                     // =======================================================================================
                 }
             }
@@ -600,7 +602,7 @@ namespace Obj_Compras
                 {
                     // Normalise "." to the culture separator first, so the digit counting below
                     // and decimal.Parse see the same text.
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     // Only the first two pieces are counted. A leading minus sign counts as an
                     // integer digit, so "-123456789012" counts 13 and is rejected by length before
@@ -711,7 +713,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._PrecioUnitarioItem = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -758,7 +760,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._DescuentoPorcentaje = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -805,7 +807,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._Descuento = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -852,7 +854,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._DescuentoValor = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -897,7 +899,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._RecargoPorcentaje = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -942,7 +944,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._RecargoValor = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -987,7 +989,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._CantidadReferencia = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -1051,7 +1053,7 @@ namespace Obj_Compras
                 else if (value.ToString().Equals("")) this._PrecioReferencia = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", separador);
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
                     if (arr.GetLength(0) > 0) int_cantDigitosEnteros = arr[0].Length;
@@ -1134,11 +1136,9 @@ namespace Obj_Compras
                     try
                     {
                         bool _val = false;
-                        // TryParse accepts only "True"/"False" in any letter case, with
-                        // surrounding spaces allowed. Any other text, such as "1" or "S", stores
-                        // false without an error, so the catch below is never reached by a parse
-                        // failure.
-                        bool.TryParse(value.ToString(), out _val);
+                        // Parse accepts only "True"/"False" in any letter case, with surrounding
+                        // spaces allowed. Any other text, such as "1" or "S", reaches the catch.
+                        _val = bool.Parse(value.ToString());
 
                         this._ExentoItem = _val;
                     }

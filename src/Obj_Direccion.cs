@@ -43,12 +43,12 @@ namespace Obj_Compras
                 int CantDig = 5;
                 if (value == null)
                     _CodDireccion = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") | value == DBNull.Value)
                     _CodDireccion = DBNull.Value;
                 else
                 {
-                    // This compares the ToString() text, so any value that prints as empty is
-                    // rejected here. That includes DBNull.Value.
+                    // This compares the ToString() text, so any other value that prints as empty
+                    // is rejected here.
                     if (value.ToString().Equals(""))
                         throw new S_Excepcion("E", "El código de la dirección no puede estar vacío.");
                     if (value.ToString().Length > CantDig)
@@ -58,12 +58,13 @@ namespace Obj_Compras
                         // short.Parse caps the value at 32767 and rejects decimals. The result is
                         // widened to int, so a valid code is stored as a boxed int, not a short.
                         int Cod = short.Parse(value.ToString());
-                        // This exception is thrown inside the try. The catch below replaces it, so
-                        // a negative code such as "-5" reports the "numérico, entero" message
-                        // instead.
                         if (Cod < 0)
                             throw new S_Excepcion("E", "El código de la dirección no debe ser menor que cero.");
                         _CodDireccion = Cod;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -356,8 +357,8 @@ namespace Obj_Compras
 
         private Object _Vigente;
         /// <summary>
-        /// Validity flag, stored as a boxed bool. Only a null reference maps to DBNull.Value. The
-        /// text "null" or an empty value is sent to Boolean.Parse and throws.
+        /// Validity flag, stored as a boxed bool. Only a null reference or DBNull.Value maps to
+        /// DBNull.Value. The text "null" or an empty string is sent to Boolean.Parse and throws.
         /// </summary>
         public Object Vigente
         {
@@ -369,7 +370,7 @@ namespace Obj_Compras
             }
             set
             {
-                if (value == null)
+                if (value == null | value == DBNull.Value)
                     _Vigente = DBNull.Value;
                 else
                 {
@@ -492,9 +493,9 @@ namespace Obj_Compras
             }
             set
             {
-                // Only a null reference becomes DBNull.Value. An empty string or "null" reaches
-                // Boolean.Parse and throws.
-                if (value == null)
+                // Only a null reference or DBNull.Value becomes DBNull.Value. An empty string or
+                // "null" reaches Boolean.Parse and throws.
+                if (value == null | value == DBNull.Value)
                     _SucursalSII = DBNull.Value;
                 else
                 {
@@ -523,7 +524,7 @@ namespace Obj_Compras
             }
             set
             {
-                if (value == null)
+                if (value == null | value == DBNull.Value)
                     _CasaMatriz = DBNull.Value;
                 else
                 {

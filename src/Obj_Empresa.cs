@@ -70,11 +70,13 @@ namespace Obj_Compras
                         // short.Parse limits the code to 32767. Anything above, or any non-integer
                         // text, ends in the catch below.
                         int Cod = short.Parse(value.ToString());
-                        // The catch below replaces this message, so a negative code reports the
-                        // numeric-format message instead.
                         if (Cod < 0)
                             throw new S_Excepcion("E", "El código de la empresa no debe ser menor que cero.");
                         _CodEmpresa = Cod;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -120,6 +122,10 @@ namespace Obj_Compras
                         if (Cod < 0)
                             throw new S_Excepcion("E", "El rut de la empresa no debe ser menor que cero.");
                         _Rut = Cod;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -327,7 +333,7 @@ namespace Obj_Compras
             }
             set
             {
-                if (value == null)
+                if (value == null | value == DBNull.Value)
                     _Vigente = DBNull.Value;
                 else
                 {
@@ -531,9 +537,8 @@ namespace Obj_Compras
         {
             S_Rut objR = new S_Rut();
             // The two values are joined with no separator. For example, RUT 12345678 and DV "5"
-            // give "123456785". If either property was never set, its field is null and ToString()
-            // throws NullReferenceException. A field set to DBNull contributes "".
-            if (!objR.Validar(_Rut.ToString() + _DV.ToString()))
+            // give "123456785". A property never set, or set to DBNull, contributes "".
+            if (!objR.Validar(RUT.ToString() + DV.ToString()))
                 throw new S_ComprasExcepcion("E", "El Rut de la empresa es incorrecto");
         }
     }

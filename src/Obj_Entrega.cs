@@ -71,9 +71,6 @@ namespace Obj_Compras
                             }
                             else
                             {
-                                // The bare catch below also catches the S_Excepcion thrown for a
-                                // negative code, so a value like "-5" reaches the user as the
-                                // "numérico y entero" message, not the "menor que cero" one.
                                 try
                                 {
                                     Int64 cod = Int64.Parse(value.ToString());
@@ -84,6 +81,10 @@ namespace Obj_Compras
                                     // Stored as a boxed Int64, not the original string; readers
                                     // get a long back.
                                     _CodEntrega = cod;
+                                }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
                                 }
 
                                 catch
@@ -257,11 +258,13 @@ namespace Obj_Compras
                                     }
                                     _NumeroGuia = cod;
                                 }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
+                                }
 
                                 catch
                                 {
-                                    // As with the receipt code, a negative number ends here and
-                                    // shows this message instead of the "menor que cero" one.
                                     throw new Util.S_Excepcion("E", "El número de la guía de despacho debe ser numérico, entero y menor a 2147 millones");
                                 }
                             }
@@ -318,6 +321,10 @@ namespace Obj_Compras
                                         throw new Util.S_Excepcion("E", "El número de la factura no debe ser menor que cero.");
                                     }
                                     _NumeroFactura = cod;
+                                }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
                                 }
 
                                 catch
@@ -383,6 +390,10 @@ namespace Obj_Compras
                                     }
                                     _TipoFactura = cod;
                                 }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
+                                }
 
                                 catch
                                 {
@@ -432,7 +443,7 @@ namespace Obj_Compras
             // fields.
             set
             {
-                if (value == null)
+                if (value == null | value == DBNull.Value)
                 {//Si el dato viene en blanco lo deja como null
                     _Anulada = DBNull.Value;
                 }
@@ -553,7 +564,7 @@ namespace Obj_Compras
                         else
                         {
                             //Se reemplaza el caracter separador de un punto en el caso que exista 
-                            value = value.ToString().Replace(".", separador);
+                            value = value.ToString().Replace(".", separador).Replace(",", separador);
                             //Como puede ingresar tanto "," como "." se separa por ambas comas y se lleva a un a arreglo
                             string[] Partes = value.ToString().Split(separador.ToCharArray());
                             // Example with a comma separator culture: "1234.56" becomes "1234,56"

@@ -77,6 +77,10 @@ namespace Obj_Compras
                                     }
                                     _CodEnvioDTE = cod;
                                 }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
+                                }
 
                                 catch
                                 {
@@ -392,6 +396,10 @@ namespace Obj_Compras
                                     }
                                     _NumeroResolucion = cod;
                                 }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
+                                }
 
                                 catch
                                 {
@@ -419,9 +427,8 @@ namespace Obj_Compras
             set
             {
                 // Turns an ISO timestamp such as "2000-01-02T10:30:00" into "2000-01-02 10:30:00"
-                // before parsing. After this line value is always a string, so the DBNull test
-                // below never matches; a DBNull input becomes "" and is rejected as empty.
-                if (value != null)
+                // before parsing. DBNull is left as it is, so the DBNull test below stores it.
+                if (value != null && value != DBNull.Value)
                     value = value.ToString().Replace("T", " ");
 
                 if (value == null)
@@ -462,12 +469,13 @@ namespace Obj_Compras
 
         public object EnvioDTEXML
         {
-            // Prepends the XML declaration on first read when it is missing and keeps the result
+            // Prepends the XML declaration on first read when it has none and keeps the result
             // in the field, so later reads return the same text. Reading before any value has been
-            // set throws NullReferenceException.
+            // set returns DBNull.
             get
             {
-                if (!_EnvioDTEXML.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"))
+                if (_EnvioDTEXML == null) return DBNull.Value;
+                if (!_EnvioDTEXML.ToString().Contains("<?xml "))
                     _EnvioDTEXML = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _EnvioDTEXML.ToString();
                 return _EnvioDTEXML;
             }
@@ -529,14 +537,13 @@ namespace Obj_Compras
             set
             {                
 
-                if (value == null)
+                if (value == null | value == DBNull.Value)
                 {//Si el dato viene en blanco lo deja como null
                     _Vigente = DBNull.Value;
                 }
                 else
                 {
-                    // Accepts only "True" or "False" in any letter case; DBNull.Value becomes ""
-                    // and fails with the format message.
+                    // Accepts only "True" or "False" in any letter case.
                     try
                     {
                         _Vigente = bool.Parse(value.ToString());

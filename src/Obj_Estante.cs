@@ -40,7 +40,7 @@ namespace Obj_Compras
                 }
                 else
                 {
-                    if (value.ToString().Equals("null"))
+                    if (value.ToString().Equals("null") | value == DBNull.Value)
                     {
                         _CodEstante = DBNull.Value;
                     }
@@ -58,8 +58,6 @@ namespace Obj_Compras
                             }
                             else
                             {
-                                // The bare catch also catches the negative-code S_Excepcion, so
-                                // "-1" shows the "numérico, entero" message.
                                 try
                                 {
                                     int cod = short.Parse(value.ToString());
@@ -68,6 +66,10 @@ namespace Obj_Compras
                                         throw new Util.S_Excepcion("E", "El código del estante no debe ser menor que cero.");
                                     }
                                     _CodEstante = cod;
+                                }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
                                 }
 
                                 catch
@@ -110,7 +112,7 @@ namespace Obj_Compras
                     {
                         // A description is required once given: "" is rejected, while null and
                         // "null" are stored as DBNull.
-                        if (value.Equals("")) //Si el valor que se intenta ingresar es vacío, lanza una excepción
+                        if (value.ToString().Trim().Equals("")) //Si el valor que se intenta ingresar es vacío, lanza una excepción
                         {                    //informando que la descipción del estante no puede estar vacía. 
                             throw new Util.S_Excepcion("E", "La descripción del estante no puede estar vacía.");
                         }
@@ -153,7 +155,7 @@ namespace Obj_Compras
                 }
                 else
                 {
-                    if (value.ToString().Equals("null"))
+                    if (value.ToString().Equals("null") | value == DBNull.Value)
                     {
                         _CodContenedor = DBNull.Value;
                     }
@@ -180,6 +182,10 @@ namespace Obj_Compras
                                         throw new Util.S_Excepcion("E", "El código del contenedor no debe ser menor que cero.");
                                     }
                                     _CodContenedor = cod;
+                                }
+                                catch (Util.S_Excepcion)
+                                {
+                                    throw;
                                 }
 
                                 catch
@@ -220,7 +226,7 @@ namespace Obj_Compras
                     }
                     else
                     {
-                        if (value.Equals("")) //Si el valor que se intenta ingresar es vacío, lanza una excepción
+                        if (value.ToString().Trim().Equals("")) //Si el valor que se intenta ingresar es vacío, lanza una excepción
                         {                    //informando que la descipción del contenedor no puede estar vacía. 
                             throw new Util.S_Excepcion("E", "La descripción del contenedor no puede estar vacía.");
                         }

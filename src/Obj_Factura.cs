@@ -112,6 +112,10 @@ namespace Obj_Compras
 					//
 					this._CodFactura = IntCodFactura;
 				}
+				catch (S_Excepcion)
+				{
+					throw;
+				}
 				catch
 				{
 					throw new S_Excepcion("E", "El código de la factura debe ser numérico y entero.");
@@ -1142,10 +1146,8 @@ namespace Obj_Compras
                     return this._DTE;
                 else
                 {
-                    // This check is a plain substring search for the exact declaration text. A
-                    // declaration with different quoting or spacing does not match, so a second
-                    // one gets prepended.
-                    if (!this._DTE.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"))
+                    // A document that already has a declaration of its own keeps it.
+                    if (!this._DTE.ToString().Contains("<?xml "))
                         this._DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + this._DTE.ToString();
                     return this._DTE;
                 }
@@ -1489,7 +1491,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 // Only the first two parts are measured. A grouping separator that equals the
                 // decimal separator splits the number further, and those extra parts are not
@@ -1711,7 +1713,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -1795,7 +1797,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -1878,7 +1880,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -1962,7 +1964,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -2046,7 +2048,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -2129,7 +2131,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -2256,7 +2258,7 @@ namespace Obj_Compras
                     return;
                 }
                 //Se reemplaza el punto por el separador decimal
-                value = value.ToString().Replace(".", this.separador);
+                value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
 
                 string[] arrMon = value.ToString().Split(this.separador.ToCharArray());
                 //
@@ -2412,10 +2414,9 @@ namespace Obj_Compras
                 //Intento el parceo
                 try
                 {
-					// TryParse never throws, so text that is not "true" or "false" is stored as
-					// false rather than reaching the catch.
+					// Text that is not "true" or "false" reaches the catch.
 					bool bExe = false;
-					bool.TryParse(value.ToString(), out bExe);
+					bExe = bool.Parse(value.ToString());
 					this._ExentoItem = bExe;
                 }
                 catch
@@ -2525,6 +2526,7 @@ namespace Obj_Compras
                     return;
                 }
 
+                value = value.ToString().Trim();
                 //
                 //Si posee el símbolo de negativo
                 string SimboloNegativo = string.Empty;
@@ -2625,6 +2627,7 @@ namespace Obj_Compras
                     return;
                 }
 
+                value = value.ToString().Trim();
                 //
                 //Si posee el símbolo de negativo
                 string SimboloNegativo = string.Empty;
@@ -2717,6 +2720,7 @@ namespace Obj_Compras
                     return;
                 }
 
+                value = value.ToString().Trim();
                 //
                 //Si posee el símbolo de negativo
                 string SimboloNegativo = string.Empty;

@@ -55,6 +55,7 @@ namespace Obj_Compras
 				{
 					//Si viene vacío es un problema
 					if (!this.permiteValoresVacios & value.ToString() == string.Empty) throw new Exception(msgVacio);
+					value = value.ToString().Trim();
 					//Chequeo si es negativo
 					string negativo = string.Empty;
 					// The sign is removed before the regex runs, so it is not turned into a
@@ -248,6 +249,7 @@ namespace Obj_Compras
 				{
 					//Si viene vacío es un problema
 					if (!this.permiteValoresVacios & value.ToString() == string.Empty) throw new Exception(msgVacio);
+					value = value.ToString().Trim();
 					//Chequeo si es negativo
 					string negativo = string.Empty;
 					if (value.ToString().StartsWith("-"))

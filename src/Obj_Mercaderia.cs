@@ -183,9 +183,9 @@ namespace Obj_Compras
 					if (value.ToString().Length > intTamano) throw new Exception("El rut del chofer no puede tener más de " + intTamano.ToString() + " carácteres");
 					value = value.ToString().Replace(".","").Replace(",","").Replace("-","").Replace("_","").Replace(" ","").Trim();
 					// A '-' is inserted before the last character, for example "123456785" becomes
-					// "12345678-5". Input made only of the removed separator characters leaves an
-					// empty string, and Insert then throws.
-					this._RutChofer = value.ToString().Insert(value.ToString().Length-1,"-");
+					// "12345678-5". Input made only of the removed separator characters is left empty.
+					if (value.ToString() == string.Empty) this._RutChofer = DBNull.Value;
+					else this._RutChofer = value.ToString().Insert(value.ToString().Length-1,"-");
 				}
 			}
 		}
@@ -212,7 +212,9 @@ namespace Obj_Compras
 					if (value.ToString() == string.Empty) throw new Exception("El rut del destinatario no puede estar vacío.");
 					if (value.ToString().Length > intTamano) throw new Exception("El rut del destinatario no puede tener más de " + intTamano.ToString() + " carácteres");
 					value = value.ToString().Replace(".","").Replace(",","").Replace("-","").Replace("_","").Replace(" ","").Trim();
-					this._RutDestinatario = value.ToString().Insert(value.ToString().Length-1,"-");
+					if (this.permitirValoresVacios & value.ToString() == string.Empty) this._RutDestinatario = DBNull.Value;
+					else if (value.ToString() == string.Empty) throw new Exception("El rut del destinatario no puede estar vacío.");
+					else this._RutDestinatario = value.ToString().Insert(value.ToString().Length-1,"-");
 				}
 			}
 		}

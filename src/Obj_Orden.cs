@@ -49,7 +49,7 @@ namespace Obj_Compras
                 int lar_cod_orden = 18;
                 if (value == null)
                     _CodOrden = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") || value == DBNull.Value)
                     _CodOrden = DBNull.Value;
                 else
                 {
@@ -384,17 +384,15 @@ namespace Obj_Compras
 
                 if (value == null)
                     _Cantidad = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") || value == DBNull.Value)
                     _Cantidad = DBNull.Value;
                 else
                 {
                     if (value.ToString().Equals(""))
                         throw new S_Excepcion("E", mensaje_empty);
-                    // Normalizes a '.' typed as decimal point to the current culture's separator,
-                    // so "3.5" is read as 3,5 where the culture uses a comma. A comma typed under
-                    // a '.' culture is left as is, and decimal.Parse then treats it as a group
-                    // separator.
-                    value = value.ToString().Replace(".", separador);
+                    // Normalizes a '.' or ',' typed as decimal point to the current culture's
+                    // separator, so "3.5" and "3,5" are both read as three and a half.
+                    value = value.ToString().Replace(".", separador).Replace(",", separador);
 
                     // Only the first two pieces are measured, so "1.2.3" passes the length checks
                     // here and is rejected by decimal.Parse as non-numeric. Example: "12345.678"
@@ -456,6 +454,7 @@ namespace Obj_Compras
                 {
                     if (value.ToString() == string.Empty)
                         throw new Exception(mensaje_empty);
+                    value = value.ToString().Trim();
                     string VProducto_signo = string.Empty;
                     // Every '-' is removed, not only a leading one, and the sign is put back
                     // before parsing. A negative value therefore reaches the "menor que cero"
@@ -528,6 +527,7 @@ namespace Obj_Compras
                 {
                     if (value.ToString() == string.Empty)
                         throw new Exception(mensaje_empty);
+                    value = value.ToString().Trim();
                     string VProducto_signo = string.Empty;
                     // As in PrecioUnitario, every '-' is removed and remembered, so negative
                     // totals reach the "menor que cero" message.

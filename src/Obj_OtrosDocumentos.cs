@@ -251,7 +251,7 @@ namespace Obj_Compras
                     _FechaPago = System.DBNull.Value;
                 else
                 {
-                    if (!permiteValoresVacios & value.ToString().Equals(""))
+                    if (!permiteValoresVacios & value.Equals(""))
                         throw new S_Excepcion("E", "La fecha de pago no puede estar vacía.");
 
                     if (value == System.DBNull.Value | value.Equals("null"))
@@ -649,7 +649,7 @@ namespace Obj_Compras
                     // splitting and parsing. For example, with "," as separator, "1234.5" becomes
                     // "1234,5", which gives 4 integer digits and 1 decimal. A minus sign counts as
                     // an integer digit.
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     // Only the first two pieces are measured. A value with two separators passes
@@ -814,7 +814,7 @@ namespace Obj_Compras
                     if (!permiteValoresVacios & value.ToString().Equals(""))
                         throw new S_Excepcion("E", MSG_ERROR1);
 
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -875,7 +875,7 @@ namespace Obj_Compras
                     _DescuentoPorcentaje = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -937,7 +937,7 @@ namespace Obj_Compras
                     _DescuentoValor = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -1001,7 +1001,7 @@ namespace Obj_Compras
                     _RecargoPorcentaje = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -1062,7 +1062,7 @@ namespace Obj_Compras
                     _RecargoValor = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -1124,7 +1124,7 @@ namespace Obj_Compras
                     _CantidadReferencia = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -1218,7 +1218,7 @@ namespace Obj_Compras
                     _PrecioReferencia = System.DBNull.Value;
                 else
                 {
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
 
                     if (DESCOMPOSICION.GetLength(0) > 0)
@@ -1324,8 +1324,7 @@ namespace Obj_Compras
         }
 
         /// <summary>
-        /// Null, "" and any text bool.TryParse rejects all end up as false; only "true" in any case
-        /// gives true.
+        /// Null and "" end up as false; only "true" or "false" in any case are accepted.
         /// </summary>
         public object ExentoItem
         {
@@ -1340,7 +1339,7 @@ namespace Obj_Compras
                     try
                     {
                         bool parseValue = false;
-                        bool.TryParse(value.ToString(), out parseValue);
+                        parseValue = bool.Parse(value.ToString());
                         _ExentoItem = parseValue;
                     }
                     catch
@@ -1405,7 +1404,7 @@ namespace Obj_Compras
         {
             set
             {
-                if (value.ToString() != string.Empty)
+                if (value?.ToString() != string.Empty)
                 {
                     Obj_EnvioDTE Envio = new Obj_EnvioDTE();
                     Envio.CodEnvioDTE = value;
@@ -1488,10 +1487,9 @@ namespace Obj_Compras
                 else
                 {
                     // The ISO-8859-1 declaration is added once and written back into _DTE, so
-                    // later reads return the same string. The match is exact: a declaration with
-                    // other quoting or spacing is not detected, and a second declaration would be
-                    // prepended.
-                    if (!_DTE.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"))
+                    // later reads return the same string. A document that already has a
+                    // declaration of its own keeps it.
+                    if (!_DTE.ToString().Contains("<?xml "))
                         _DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _DTE.ToString();
 
                     return _DTE;
@@ -1518,7 +1516,7 @@ namespace Obj_Compras
         {
             set
             {
-                if (value.ToString() != string.Empty)
+                if (value?.ToString() != string.Empty)
                 {
 
                     Obj_Orden Orden = new Obj_Orden();

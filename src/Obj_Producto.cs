@@ -359,6 +359,7 @@ namespace Obj_Compras
                     _PrecioGranel = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     // Holds the sign, which is removed before the regex and put back before
                     // parsing.
                     string negativeSymbol = string.Empty;
@@ -437,6 +438,7 @@ namespace Obj_Compras
                     _CantidadGranel = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -505,6 +507,7 @@ namespace Obj_Compras
                     _Merma = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -574,6 +577,7 @@ namespace Obj_Compras
                     // true, but null, DBNull and "null" still clear the field.
                     if (value.ToString() == string.Empty)
                         throw new Exception(blankMsgError); 
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -706,6 +710,7 @@ namespace Obj_Compras
                     _Impuesto = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -781,6 +786,7 @@ namespace Obj_Compras
                     _Peso_Bruto = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -847,6 +853,7 @@ namespace Obj_Compras
                     _Precio = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -993,6 +1000,7 @@ namespace Obj_Compras
                     if (permiteValoresVacios == false & value.ToString() == string.Empty)
                         throw new Exception(blankMsgError);
 
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -1246,6 +1254,7 @@ namespace Obj_Compras
                     _ImpuestoMaterial = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -1410,6 +1419,7 @@ namespace Obj_Compras
                     if (permiteValoresVacios == false & value.ToString() == string.Empty)
                         throw new Exception(blankMsgError);
 
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))
@@ -1655,6 +1665,7 @@ namespace Obj_Compras
                     _ImpuestoDerivado = DBNull.Value;
                 else
                 {
+                    value = value.ToString().Trim();
                     string negativeSymbol = string.Empty;
                     //Eliminamos el signo negativo si grupo
                     if (value.ToString().StartsWith("-"))

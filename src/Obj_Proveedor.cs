@@ -18,11 +18,8 @@ namespace Obj_Compras
             set
             {
                 int largo = 5;
-                // This field and RUT compare value.ToString() to "null" and never test
-                // DBNull.Value. A DBNull passed in turns into an empty string, so it is rejected
-                // as empty instead of stored as a null.
                 if (value == null) _CodProveedor = DBNull.Value;
-                else if (value.ToString().Equals("null")) _CodProveedor = DBNull.Value;
+                else if (value.ToString().Equals("null") | value == DBNull.Value) _CodProveedor = DBNull.Value;
                 else
                 {
                     if (value.ToString().Equals("")) throw new S_Excepcion("E", "El código del proveedor no puede estar vacío.");
@@ -30,12 +27,15 @@ namespace Obj_Compras
                     try
                     {
                         // short.Parse caps the code at 32767 even though the length check allows
-                        // five digits, so "40000" fails here. Any failure inside the try,
-                        // including the negative-value exception, is caught and rethrown as the
+                        // five digits, so "40000" fails here. A parse failure is rethrown as the
                         // single "numérico, entero" message.
                         int cod = short.Parse(value.ToString());
                         if (cod < 0) throw new S_Excepcion("E", "El código del proveedor no debe ser menor que cero.");
                         _CodProveedor = cod;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -58,7 +58,7 @@ namespace Obj_Compras
                 {
                     // Mandatory text fields throw on an empty string. Optional ones such as
                     // Ciudad, Contacto or Email store DBNull.Value instead.
-                    if (value.Equals("")) throw new S_Excepcion("E", "La razón social del proveedor no puede estar vacía.");
+                    if (value.ToString().Trim().Equals("")) throw new S_Excepcion("E", "La razón social del proveedor no puede estar vacía.");
                     // The length limit is checked before Trim, so surrounding spaces count against
                     // it.
                     if (value.ToString().Length > largo) throw new S_Excepcion("E", "La razón social del proveedor no puede tener más de " + largo.ToString() + " carácteres");
@@ -147,7 +147,7 @@ namespace Obj_Compras
             {
                 int largo = 9;
                 if (value == null) _Rut = DBNull.Value;
-                else if (value.ToString().Equals("null")) _Rut = DBNull.Value;
+                else if (value.ToString().Equals("null") | value == DBNull.Value) _Rut = DBNull.Value;
                 else
                 {
                     if (value.ToString().Equals("")) throw new S_Excepcion("E", "El RUT del proveedor no puede estar vacío.");
@@ -206,13 +206,11 @@ namespace Obj_Compras
                     // "123456785". The last character is the check digit and everything before it
                     // is the body.
                     string rut = value.ToString().Replace(".", "").Replace(",", "").Replace("-", "").Replace("/", "").Replace("_", "");
-                    // An input made only of separators leaves an empty string, and rut.Length - 1
-                    // becomes -1, so Substring throws an ArgumentOutOfRangeException rather than
-                    // an S_Excepcion.
+                    // An input made only of separators leaves an empty string, stored as DBNull.
+                    if (rut == string.Empty) { _RutCompleto = DBNull.Value; return; }
                     RUT = rut.Substring(0, rut.Length - 1);
                     DV = rut.Substring(rut.Length - 1, 1);
-                    // Must run after both RUT and DV are assigned, because Validar_Rut reads their
-                    // backing fields.
+                    // Must run after both RUT and DV are assigned, because Validar_Rut reads them.
                     Validar_Rut();
                     // Stored in the normalised form body-dash-digit, e.g. "12345678-5", whatever
                     // separators the caller used.
@@ -405,13 +403,14 @@ namespace Obj_Compras
                     if (value.ToString().Length > largo) throw new S_Excepcion("E", "La calificación del proveedor no puede tener más de " + largo.ToString() + " dígitos.");
                     try
                     {
-                        // The range check below throws S_ComprasExcepcion inside the try. The
-                        // catch replaces it with the generic numeric message, so a value such as
-                        // 11 is reported as not numeric.
                         int cod = short.Parse(value.ToString());
                         if (cod < 0) throw new S_Excepcion("E", "La calificación del proveedor no debe ser menor que cero.");
                         if (cod < 1 | cod > 10) throw new S_ComprasExcepcion("E", "La calificación debe estar entre 1 y 10");
                         _Calificacion = cod;
+                    }
+                    catch (S_ComprasExcepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -440,12 +439,12 @@ namespace Obj_Compras
         }
 
         /// <summary>
-        /// Validates the body and check digit together through S_Rut. It needs both RUT and DV
-        /// already set, since it calls ToString on the raw backing fields.
+        /// Validates the body and check digit together through S_Rut. A RUT or DV not yet set
+        /// reads as DBNull and contributes "".
         /// </summary>
         public void Validar_Rut()
         {
-            if (!new S_Rut().Validar(_Rut.ToString() + _DV.ToString()))
+            if (!new S_Rut().Validar(RUT.ToString() + DV.ToString()))
             {
                 throw new S_ComprasExcepcion("E", "El Rut del proveedor es incorrecto");
             }
@@ -475,14 +474,13 @@ namespace Obj_Compras
             get { if (_Vigente == null) return DBNull.Value; else return _Vigente; }
             set
             {
-                if (value == null) _Vigente = DBNull.Value;
+                if (value == null | value == DBNull.Value) _Vigente = DBNull.Value;
                 else
                 {
                     try
                     {
                         // bool.Parse accepts only "True" or "False", in any case and with
-                        // surrounding spaces. Empty text, "null", "1" and DBNull all throw here
-                        // because none are treated as null.
+                        // surrounding spaces. Empty text, "null" and "1" all throw here.
                         _Vigente = bool.Parse(value.ToString());
                     }
                     catch

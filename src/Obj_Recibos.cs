@@ -95,9 +95,8 @@ namespace Obj_Compras
                 {
                     // The getter prepends the declaration and also writes the result back into the
                     // field, so later reads return the same string. OuterXml of a loaded document
-                    // may already include its own declaration, and that string is only matched
-                    // exactly.
-                    if (!_ReciboXML.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>")) _ReciboXML = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _ReciboXML.ToString();
+                    // may already include its own declaration, which is then kept.
+                    if (!_ReciboXML.ToString().Contains("<?xml ")) _ReciboXML = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _ReciboXML.ToString();
                     return _ReciboXML;
                 }
             }

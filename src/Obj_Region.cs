@@ -19,16 +19,18 @@ namespace Obj_Compras
                 {
                     // The value is parsed as a short and stored back as text, so "007" becomes
                     // "7". Input outside the range −32768 to 32767, or non-numeric input, lands in
-                    // the catch.
+                    // the catch. A negative code is rejected before it is stored.
+                    if (short.Parse(value) < 0) throw new S_ComprasExcepcion("E", "El código debe ser mayor que cero");
                     cod_region = short.Parse(value).ToString();
+                }
+                catch (S_ComprasExcepcion)
+                {
+                    throw;
                 }
                 catch
                 {
                     throw new S_ComprasExcepcion("E", "El código de la región debe ser numérico y menor que 32767");
                 }
-                // The sign check comes after the field is assigned. A negative code therefore
-                // throws but is already stored.
-                if (short.Parse(value) < 0) throw new S_ComprasExcepcion("E", "El código debe ser mayor que cero");
             }
         }
 

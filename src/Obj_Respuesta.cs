@@ -33,7 +33,7 @@ namespace Obj_Compras
                 int limite = 18;
                 if(value == null )
                     _CodRespuestaDTE = DBNull.Value;
-                else if(value.ToString().Equals("null"))
+                else if(value.ToString().Equals("null") | value == DBNull.Value)
                     _CodRespuestaDTE = DBNull.Value;
                 else
                 {
@@ -43,11 +43,15 @@ namespace Obj_Compras
                     if (value.ToString().Length > limite) throw new S_Excepcion("E", "El código de la respuesta DTE no puede tener más de " + limite + " dígitos.");
                     try
                     {
-                        // Any parse failure, including a sign or a decimal point, is reported with
-                        // the "numérico y entero" message from the catch below.
+                        // Any parse failure, such as a decimal point, is reported with the
+                        // "numérico y entero" message from the catch below.
                         Int64 num = Int64.Parse(value.ToString());
                         if (num < 0) throw new S_Excepcion("E", "El código de la respuesta DTE no debe ser menor que cero.");
                         _CodRespuestaDTE = num;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -137,7 +141,7 @@ namespace Obj_Compras
             {
                 int limite = 4;
                 if (value == null) _NumeroDetalles = DBNull.Value;
-                else if (value.ToString().Equals("null")) _NumeroDetalles = DBNull.Value;
+                else if (value.ToString().Equals("null") | value == DBNull.Value) _NumeroDetalles = DBNull.Value;
                 else
                 {
                     if (value.ToString().Equals(""))
@@ -150,6 +154,10 @@ namespace Obj_Compras
                         if (num < 0)
                             throw new S_Excepcion("E", "El número de documentos contenidos en la respuesta no debe ser menor que cero.");
                         _NumeroDetalles = num;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -272,7 +280,7 @@ namespace Obj_Compras
             {
                 int limite = 5;
                 if (value == null) _Estado = DBNull.Value;
-                else if (value.ToString().Equals("null")) _Estado = DBNull.Value;
+                else if (value.ToString().Equals("null") | value == DBNull.Value) _Estado = DBNull.Value;
                 else
                 {
                     if (value.ToString().Equals(""))
@@ -285,6 +293,10 @@ namespace Obj_Compras
                         if (num < 0)
                             throw new S_Excepcion("E", "El estado de la respuesta DTE no debe ser menor que cero.");
                         _Estado = num;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {
@@ -329,9 +341,9 @@ namespace Obj_Compras
         }
 
         /// <summary>
-        /// The getter can write to the field: the first read that finds no ISO-8859-1 declaration
-        /// prepends one and stores the result. Later reads and RespuestaXML_SinDeclaracion then see
-        /// the prefixed text.
+        /// The getter can write to the field: the first read that finds no XML declaration
+        /// prepends an ISO-8859-1 one and stores the result. Later reads and
+        /// RespuestaXML_SinDeclaracion then see the prefixed text.
         /// </summary>
         public Object RespuestaXML
         {
@@ -343,7 +355,7 @@ namespace Obj_Compras
                     return _RespuestaXML;
                 else
                 {
-                    if (!_RespuestaXML.ToString().Contains("<?xml version=" + (char)34 + "1.0" + (char)34 + " encoding=" + (char)34 + "ISO-8859-1" + (char)34 + "?>"))
+                    if (!_RespuestaXML.ToString().Contains("<?xml "))
                         _RespuestaXML = "<?xml version=" + (char)34 + "1.0" + (char)34 + " encoding=" + (char)34 + "ISO-8859-1" + (char)34 + "?>" + _RespuestaXML.ToString();
                     return _RespuestaXML;
                 }

@@ -35,6 +35,10 @@ namespace Obj_Compras
                         if (num < 0) throw new S_Excepcion("E", "El mes no debe ser menor que cero.");
                         _Mes = num;
                     }
+                    catch (S_Excepcion)
+                    {
+                        throw;
+                    }
                     catch
                     {
                         throw new S_Excepcion("E", "El mes debe ser numérico, entero y menor a 32000");
@@ -68,6 +72,10 @@ namespace Obj_Compras
                         int num = Int16.Parse(value.ToString());
                         if (num < 0) throw new S_Excepcion("E", "El año no debe ser menor que cero.");
                         _Anio = num;
+                    }
+                    catch (S_Excepcion)
+                    {
+                        throw;
                     }
                     catch
                     {

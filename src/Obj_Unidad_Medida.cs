@@ -56,11 +56,11 @@ namespace Obj_Compras
             }
             set
             {
-                // Dots are turned into commas before parsing, so both "1.5" and "1,5" reach
-                // double.Parse as "1,5". Parsing follows the current culture.
-                value = value.Replace(".", ",");
+                // Dots are turned into commas before the checks, so both "1.5" and "1,5" are
+                // measured as "1,5".
+                value = value?.Replace(".", ",");
 
-                if (value == null | value.Equals("")) throw new S_ComprasExcepcion("E", "El factor no puede estar vacío");
+                if (value == null || value.Equals("")) throw new S_ComprasExcepcion("E", "El factor no puede estar vacío");
                 // Digit limits on the comma-separated text: at most 12 integer characters and 5
                 // decimal characters. Without a comma, at most 18 characters.
                 if (value.Contains(",") && value.Substring(0, value.IndexOf(",")).Length > 12) throw new S_ComprasExcepcion("E", "El factor no puede tener más de 12 enteros");
@@ -69,9 +69,9 @@ namespace Obj_Compras
 
                 try
                 {
-                    // Stored with "." as the separator. Under a comma-decimal culture, "1,25" is
-                    // parsed as 1.25 and kept as "1.25".
-                    factor = double.Parse(value).ToString().Replace(",",".");
+                    // Stored with "." as the separator: the comma is read as the current culture's
+                    // decimal separator, so "1,25" is parsed as 1.25 and kept as "1.25".
+                    factor = double.Parse(value.Replace(",", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)).ToString().Replace(",",".");
                 }
                 catch (FormatException)
                 {

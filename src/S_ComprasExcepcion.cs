@@ -5,7 +5,7 @@ namespace Obj_Compras
 {
     /// <summary>
     /// Exception that shows its message box when it is constructed, before it is thrown or caught.
-    /// Message is not set from mensaje, so catch blocks get the default Exception text.
+    /// Message holds mensaje.
     /// </summary>
     public class S_ComprasExcepcion : Exception
     {
@@ -14,7 +14,7 @@ namespace Obj_Compras
         /// </summary>
         /// <param name="tipo">El tipo de excepción: (E)rror, (I)nformación, (A)dvertencia</param>
         /// <param name="mensaje">El mensaje</param>
-        public S_ComprasExcepcion(string tipo, string mensaje)
+        public S_ComprasExcepcion(string tipo, string mensaje) : base(mensaje)
         {
             Mensaje(tipo,mensaje,"");
         }
@@ -25,7 +25,7 @@ namespace Obj_Compras
         /// <param name="tipo">El tipo de excepción: (E)rror, (I)nformación, (A)dvertencia</param>
         /// <param name="mensaje">El mensaje</param>
         /// <param name="titulo">Titulo de la ventana</param>
-        public S_ComprasExcepcion(string tipo, string mensaje, string titulo)
+        public S_ComprasExcepcion(string tipo, string mensaje, string titulo) : base(mensaje)
         {
             Mensaje(tipo, mensaje,titulo);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -77,6 +78,15 @@ namespace Obj_Compras.Tests
         {
             Assert.Equal(mensaje, Assert.Throws<Exception>(accion).Message);
             Assert.Empty(Tomar());
+        }
+
+        /// <summary>Corre la acción bajo otra cultura y vuelve a la de antes.</summary>
+        public static void BajoCultura(string nombre, Action accion)
+        {
+            CultureInfo antes = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(nombre);
+            try { accion(); }
+            finally { CultureInfo.CurrentCulture = antes; }
         }
 
         public void Dispose()

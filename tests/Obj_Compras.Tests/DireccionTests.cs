@@ -40,6 +40,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal(false, a.SucursalSII);
                 Assert.Equal(true, a.CasaMatriz);
                 Assert.Equal(false, a.GSC);
+                a.Cod_Direccion = a.Vigente = a.SucursalSII = a.CasaMatriz = DBNull.Value;
+                Assert.All(new[] { a.Cod_Direccion, a.Vigente, a.SucursalSII, a.CasaMatriz }, v => Assert.Equal(DBNull.Value, v));
             }
         }
 

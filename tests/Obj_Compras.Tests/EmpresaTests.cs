@@ -70,9 +70,7 @@ namespace Obj_Compras.Tests
                 d.Falla(() => e.GSCUsarLogo = "si", "El formato de si la direccion es parte del proyecto GSC es incorrecto.");
                 d.Rechaza(() => e.DV = " 5", "El dígito verificador del rut de la empresa no puede tener más de 1 carácteres");
                 d.Rechaza(() => e.RUT = "12.345.678", "El rut de la empresa no puede tener más de 9 dígitos.");
-                d.Rechaza(() => e.Cod_Empresa = "-1",
-                    "El código de la empresa no debe ser menor que cero.",
-                    "El código de la empresa debe ser numérico, entero y menor a 32000");
+                d.Rechaza(() => e.Cod_Empresa = "-1", "El código de la empresa no debe ser menor que cero.");
                 d.Rechaza(() => e.Giro = "", "El giro de la empresa no puede estar vacío.");
                 Assert.Equal(DBNull.Value, e.Cod_Empresa);
                 Assert.Equal(DBNull.Value, e.Giro);

@@ -65,6 +65,12 @@ namespace Obj_Compras.Tests
                 Assert.Equal(new[] { "Código Entrega", "Código Producto", "Cantidad" },
                     e.getDTDetalleEntrega().Columns.Cast<System.Data.DataColumn>().Take(3).Select(c => c.ColumnName));
                 Assert.Equal("Total Kilos", e.getDTDetalleEntrega().Columns[23].ColumnName);
+                Dialogos.BajoCultura("en-US", () =>
+                {
+                    var conPunto = new Obj_Entrega();
+                    conPunto.Cantidad = "1,5";
+                    Assert.Equal(1.5m, conPunto.Cantidad);
+                });
             }
         }
 
@@ -94,9 +100,7 @@ namespace Obj_Compras.Tests
                 d.Rechaza(() => e.Cantidad = "1,234", "La cantidad de producto no puede tener más de 2 decimales");
                 d.Rechaza(() => e.Cantidad = "-1", "La cantidad de producto no puede ser menor que cero.");
                 d.Rechaza(() => e.Cantidad = "", "La cantidad de producto no puede estar vacía.");
-                d.Rechaza(() => e.NumeroGuia = "-1",
-                    "El número de la guía de despacho no debe ser menor que cero.",
-                    "El número de la guía de despacho debe ser numérico, entero y menor a 2147 millones");
+                d.Rechaza(() => e.NumeroGuia = "-1", "El número de la guía de despacho no debe ser menor que cero.");
                 d.Rechaza(() => e.TipoFactura = "40000", "El tipo de factura debe ser numérico, entero y menor a 32000");
                 d.Rechaza(() => e.Anulada = "1", "El formato de el indicador de ingreso anulado es incorrecto.");
                 d.Rechaza(() => e.CodOrden = "orden", "El código de la orden de compra debe ser numérico y entero.");

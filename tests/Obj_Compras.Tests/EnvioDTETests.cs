@@ -60,9 +60,7 @@ namespace Obj_Compras.Tests
             {
                 var s = new Obj_EnvioDTE();
                 d.Rechaza(() => s.CodEnvioDTE = "", "El código de envío no puede estar vacío.");
-                d.Rechaza(() => s.CodEnvioDTE = "-1",
-                    "El código de envío no debe ser menor que cero.",
-                    "El código de envío debe ser numérico y entero.");
+                d.Rechaza(() => s.CodEnvioDTE = "-1", "El código de envío no debe ser menor que cero.");
                 d.Rechaza(() => s.NombreArchivo = "", "El nombre del archivo del envio DTE no puede estar vacío.");
                 d.Rechaza(() => s.IDEnvioDTE = new string('i', 81), "El ID del envioDTE no puede tener más de 80 carácteres");
                 d.Rechaza(() => s.FechaResolucion = "ayer", "La fecha de la resolucion del SII debe estar en formato dd-mm-aaaa");

@@ -34,9 +34,7 @@ namespace Obj_Compras.Tests
             {
                 var e = new Obj_Estante();
                 d.Rechaza(() => e.Cod_Estante = "", "El código del estante no puede estar vacío.");
-                d.Rechaza(() => e.Cod_Estante = "-1",
-                    "El código del estante no debe ser menor que cero.",
-                    "El código del estante debe ser numérico, entero y menor a 32000");
+                d.Rechaza(() => e.Cod_Estante = "-1", "El código del estante no debe ser menor que cero.");
                 d.Rechaza(() => e.Cod_Contenedor = "123456", "El código del contenedor no puede tener más de 5 dígitos.");
                 d.Rechaza(() => e.Descripcion_Estante = "", "La descripción del estante no puede estar vacía.");
                 d.Rechaza(() => e.Descripcion_Contenedor = new string('c', 101), "La descripción del contenedor no puede tener más de 100 carácteres");

@@ -223,10 +223,10 @@ namespace Obj_Compras.Tests
                 Assert.Equal(DBNull.Value, f.Fecha_Factura);
                 f.Fecha_Factura = DBNull.Value;
                 f.FechaVencimiento = "";
-                f.ExentoItem = "si";
+                d.Rechaza(() => f.ExentoItem = "si", "El formato de El indicador de ítem exento es incorrecto.");
                 Assert.Equal(DBNull.Value, f.Fecha_Factura);
                 Assert.Equal(DBNull.Value, f.FechaVencimiento);
-                Assert.Equal(false, f.ExentoItem);
+                Assert.Equal(DBNull.Value, f.ExentoItem);
             }
         }
 

@@ -48,6 +48,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal(11900, n.Total);
                 Assert.Equal("F4521T61", n.ID_DTE);
                 Assert.StartsWith(FacturaTests.Declaracion, (string)n.DTE);
+                n.DTE = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + FacturaTests.Dte;
+                Assert.Equal("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + FacturaTests.Dte, n.DTE);
                 Assert.Equal(12L, n.CodEnvioDTE);
                 Assert.Equal(5.5m, n.Descuento);
                 Assert.Equal(true, n.ExentoItem);

@@ -42,6 +42,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal("Entregar en bodega", o.Observacion);
                 Assert.Equal(DBNull.Value, o.Observacion_Aprobacion);
                 Assert.Equal(false, o.Anulada);
+                o.Cantidad = DBNull.Value;
+                Assert.Equal(DBNull.Value, o.Cantidad);
             }
         }
 

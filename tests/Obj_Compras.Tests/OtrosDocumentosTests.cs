@@ -40,6 +40,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal(1200, o.Numero_Documento);
                 Assert.Equal(46, o.TipoDocumento);
                 Assert.Equal(new DateTime(2024, 4, 10), o.FechaPago);
+                o.FechaPago = DBNull.Value;
+                Assert.Equal(DBNull.Value, o.FechaPago);
                 Assert.Equal(DBNull.Value, o.OtrosImpuestos);
                 Assert.Equal(59500, o.Total);
                 Assert.Equal("Servicio de mantención", o.Observacion);

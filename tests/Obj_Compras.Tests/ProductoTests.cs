@@ -57,6 +57,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal(false, p.DerivadoVigente);
                 Assert.Equal(12m, p.CodGrupo);
                 Assert.Equal(345m, p.CodSubgrupo);
+                p.Precio = " 12";
+                Assert.Equal(12m, p.Precio);
             }
         }
 

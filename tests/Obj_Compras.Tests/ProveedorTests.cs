@@ -71,15 +71,10 @@ namespace Obj_Compras.Tests
             {
                 var p = new Obj_Proveedor();
                 d.Rechaza(() => p.Cod_Proveedor = "", "El código del proveedor no puede estar vacío.");
-                d.Rechaza(() => p.Cod_Proveedor = DBNull.Value, "El código del proveedor no puede estar vacío.");
                 d.Rechaza(() => p.Cod_Proveedor = "123456", "El código del proveedor no puede tener más de 5 dígitos.");
                 d.Rechaza(() => p.Cod_Proveedor = "40000", "El código del proveedor debe ser numérico, entero y menor a 32000");
-                d.Rechaza(() => p.Cod_Proveedor = "-5",
-                    "El código del proveedor no debe ser menor que cero.",
-                    "El código del proveedor debe ser numérico, entero y menor a 32000");
-                d.Rechaza(() => p.Calificacion = "11",
-                    "La calificación debe estar entre 1 y 10",
-                    "La calificación del proveedor debe ser numérica, entera y menor a 32000");
+                d.Rechaza(() => p.Cod_Proveedor = "-5", "El código del proveedor no debe ser menor que cero.");
+                d.Rechaza(() => p.Calificacion = "11", "La calificación debe estar entre 1 y 10");
                 Assert.Equal(DBNull.Value, p.Cod_Proveedor);
                 Assert.Equal(DBNull.Value, p.Calificacion);
 

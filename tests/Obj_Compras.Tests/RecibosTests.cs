@@ -28,6 +28,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal(FacturaTests.Declaracion + "<Recibo version=\"1.0\"> <DocumentoRecibo ID=\"R1\" /></Recibo>", r.ReciboXML);
                 Assert.Equal(DBNull.Value, r.EmailDestinatario);
                 Assert.Equal("76086428-5", r.RutEmisorRecibo);
+                r.ReciboXML = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Recibo />";
+                Assert.Equal("<?xml version=\"1.0\" encoding=\"UTF-8\"?><Recibo />", r.ReciboXML);
             }
         }
 

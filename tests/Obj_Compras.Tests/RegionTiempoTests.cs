@@ -60,9 +60,7 @@ namespace Obj_Compras.Tests
                 var t = new Obj_Tiempo();
                 d.Rechaza(() => t.Mes = "", "El mes no puede estar vacío.");
                 d.Rechaza(() => t.Mes = "123", "El mes no puede tener más de 2 dígitos.");
-                d.Rechaza(() => t.Mes = "-1",
-                    "El mes no debe ser menor que cero.",
-                    "El mes debe ser numérico, entero y menor a 32000");
+                d.Rechaza(() => t.Mes = "-1", "El mes no debe ser menor que cero.");
                 d.Rechaza(() => t.Anio = "dos", "El año debe ser numérico, entero y menor a 32000");
                 d.Rechaza(() => t.Anio = "20245", "El año no puede tener más de 4 dígitos.");
                 Assert.Equal(DBNull.Value, t.Mes);

@@ -42,6 +42,8 @@ namespace Obj_Compras.Tests
                 Assert.Equal("DTE Recibido", r.GlosaEstado);
                 Assert.Equal(FacturaTests.Declaracion + "<RespuestaDTE version=\"1.0\" />", r.RespuestaXML);
                 Assert.Equal("<RespuestaDTE version=\"1.0\" />", r.RespuestaXML_SinDeclaracion);
+                r.CodRespuestaDTE = DBNull.Value;
+                Assert.Equal(DBNull.Value, r.CodRespuestaDTE);
             }
         }
 
@@ -80,9 +82,7 @@ namespace Obj_Compras.Tests
             {
                 var r = new Obj_Respuesta();
                 d.Rechaza(() => r.CodRespuestaDTE = "", "El código de la respuesta DTE no puede estar vacío.");
-                d.Rechaza(() => r.CodRespuestaDTE = "-1",
-                    "El código de la respuesta DTE no debe ser menor que cero.",
-                    "El código de la respuesta DTE debe ser numérico y entero.");
+                d.Rechaza(() => r.CodRespuestaDTE = "-1", "El código de la respuesta DTE no debe ser menor que cero.");
                 d.Rechaza(() => r.RutResponde = "", "El rut de quien responde (redacta) la respuesta no puede estar vacío.");
                 d.Rechaza(() => r.RutRecibe = "76.086.428-5", "El rut de quien recibe la respuesta no puede tener más de 10 carácteres");
                 d.Rechaza(() => r.Estado = "99999", "El estado de la respuesta DTE debe ser numérico, entero y menor a 32000");

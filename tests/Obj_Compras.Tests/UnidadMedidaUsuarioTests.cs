@@ -23,6 +23,8 @@ namespace Obj_Compras.Tests
                 u.Descripcion = "";
                 Assert.Equal("0.001", u.Factor);
                 Assert.Equal("null", u.Descripcion);
+                Dialogos.BajoCultura("en-US", () => u.Factor = "1.5");
+                Assert.Equal("1.5", u.Factor);
             }
         }
 
