@@ -2415,9 +2415,7 @@ namespace Obj_Compras
                 try
                 {
 					// Text that is not "true" or "false" reaches the catch.
-					bool bExe = false;
-					bExe = bool.Parse(value.ToString());
-					this._ExentoItem = bExe;
+					this._ExentoItem = bool.Parse(value.ToString());
                 }
                 catch
                 {

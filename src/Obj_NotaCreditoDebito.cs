@@ -538,8 +538,7 @@ namespace Obj_Compras
         {
             get
             {
-                // Casting to object makes the null test a reference test on the string field.
-                if ((object)this._ID_DTE == null) return System.DBNull.Value;
+                if (this._ID_DTE == null) return System.DBNull.Value;
                 else return this._ID_DTE;
             }
         }
@@ -1135,12 +1134,9 @@ namespace Obj_Compras
                 {
                     try
                     {
-                        bool _val = false;
                         // Parse accepts only "True"/"False" in any letter case, with surrounding
                         // spaces allowed. Any other text, such as "1" or "S", reaches the catch.
-                        _val = bool.Parse(value.ToString());
-
-                        this._ExentoItem = _val;
+                        this._ExentoItem = bool.Parse(value.ToString());
                     }
                     catch
                     {

@@ -1338,9 +1338,7 @@ namespace Obj_Compras
                 {
                     try
                     {
-                        bool parseValue = false;
-                        parseValue = bool.Parse(value.ToString());
-                        _ExentoItem = parseValue;
+                        _ExentoItem = bool.Parse(value.ToString());
                     }
                     catch
                     {
