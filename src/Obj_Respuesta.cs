@@ -336,7 +336,7 @@ namespace Obj_Compras
             get
             {
                 if (_RespuestaXML == null) return DBNull.Value;
-                else return _RespuestaXML.ToString().Replace("<?xml version=" + (char)34 + "1.0" + (char)34 + " encoding=" + (char)34 + "ISO-8859-1" + (char)34 + "?>", "");
+                else return _RespuestaXML.ToString().Replace("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>", "");
             }
         }
 
@@ -356,7 +356,7 @@ namespace Obj_Compras
                 else
                 {
                     if (!_RespuestaXML.ToString().Contains("<?xml "))
-                        _RespuestaXML = "<?xml version=" + (char)34 + "1.0" + (char)34 + " encoding=" + (char)34 + "ISO-8859-1" + (char)34 + "?>" + _RespuestaXML.ToString();
+                        _RespuestaXML = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _RespuestaXML.ToString();
                     return _RespuestaXML;
                 }
 
