@@ -415,7 +415,7 @@ namespace Obj_Compras
                         else
                             _Cantidad = cantidad;
                     }
-                    catch (FormatException es)
+                    catch (FormatException)
                     {
                         // Only FormatException is translated. An OverflowException cannot arise
                         // within these length limits.
@@ -490,7 +490,7 @@ namespace Obj_Compras
                         else
                             _PrecioUnitario = cantidad;
                     }
-                    catch (FormatException es)
+                    catch (FormatException)
                     {
                         throw new Exception(mensaje_no_number);
                     }
@@ -558,7 +558,7 @@ namespace Obj_Compras
                         else
                             _TotalUnitario = cantidad;
                     }
-                    catch (FormatException es)
+                    catch (FormatException)
                     {
                         throw new Exception(mensaje_no_number);
                     }
