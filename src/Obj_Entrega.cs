@@ -538,8 +538,8 @@ namespace Obj_Compras
                 int cantInt = 8;//La cantidad de enteros no puede sobrepasar los 8 dígitos.
                 int cantDec = 2;//La cantidad de decimales no puede sobrepasar los 2 dígitos.
                 string msg_cantVacio = "La cantidad de producto no puede estar vacía.";
-                string msg_precioMas = "La cantidad de producto no puede tener más de " + cantInt + " enteros.";
-                string msg_precioMas1 = "La cantidad de producto no puede tener más de " + cantDec + " decimales";
+                string msg_cantEnteros = "La cantidad de producto no puede tener más de " + cantInt + " enteros.";
+                string msg_cantDecimales = "La cantidad de producto no puede tener más de " + cantDec + " decimales";
                 string msg_cantNum = "La cantidad de producto debe ser numérica.";
                 string msg_cantMenorCero = "La cantidad de producto no puede ser menor que cero.";
 
@@ -585,11 +585,11 @@ namespace Obj_Compras
 
                             if (cantIntCambio > cantInt)
                             {//Se valida que la cantidad de caracteres no sea superior al permitido. 
-                                throw new Util.S_Excepcion("E", msg_precioMas);
+                                throw new Util.S_Excepcion("E", msg_cantEnteros);
                             }
                             if (cantDecCambio > cantDec)
                             {//Se valida que la cantidad de decimales no sea superior al permitido. 
-                                throw new Util.S_Excepcion("E", msg_precioMas1);
+                                throw new Util.S_Excepcion("E", msg_cantDecimales);
                             }
 
                             // Only FormatException is converted; an OverflowException would
