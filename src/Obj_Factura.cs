@@ -59,7 +59,7 @@ namespace Obj_Compras
         private Object _IVA;
 		#endregion
 
-		#region Propeidades
+		#region Propiedades
 		/// <summary>
 		/// The invoice code is stored as a long. The literal text "null" is accepted as DBNull, but
 		/// an empty string is rejected.
