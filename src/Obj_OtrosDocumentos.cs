@@ -627,11 +627,11 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 12;
                 int MAX_DEC = 6;
-                string MSG_ERROR1 = "La cantidad del ítem del documento tributario no puede estar vacía.";
-                string MSG_ERROR2 = "La cantidad del ítem del documento tributario no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "La cantidad del ítem del documento tributario no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "La cantidad del ítem del documento tributario debe ser numérica.";
-                string MSG_ERROR5 = "La cantidad del ítem del documento tributario no puede ser menor que cero.";
+                string MSG_VACIO = "La cantidad del ítem del documento tributario no puede estar vacía.";
+                string MSG_MAX_ENT = "La cantidad del ítem del documento tributario no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "La cantidad del ítem del documento tributario no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "La cantidad del ítem del documento tributario debe ser numérica.";
+                string MSG_NEGATIVO = "La cantidad del ítem del documento tributario no puede ser menor que cero.";
                 string[] DESCOMPOSICION;
 
                 if (value == null)
@@ -643,7 +643,7 @@ namespace Obj_Compras
                 else
                 {
                     if (!permiteValoresVacios & value.ToString().Equals(""))
-                        throw new S_Excepcion("E", MSG_ERROR1);
+                        throw new S_Excepcion("E", MSG_VACIO);
 
                     // A "." typed by the user becomes the culture's decimal separator before
                     // splitting and parsing. For example, with "," as separator, "1234.5" becomes
@@ -660,9 +660,9 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
@@ -671,12 +671,12 @@ namespace Obj_Compras
                         // later culture change is not reflected.
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _Cantidad = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -796,11 +796,11 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 12;
                 int MAX_DEC = 6;
-                string MSG_ERROR1 = "El precio unitario del ítem del documento tributario no puede estar vacío.";
-                string MSG_ERROR2 = "El precio unitario del ítem del documento tributario no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "El precio unitario del ítem del documento tributario no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "El precio unitario del ítem del documento tributario debe ser numérico.";
-                string MSG_ERROR5 = "El precio unitario del ítem del documento tributario no puede ser menor que cero.";
+                string MSG_VACIO = "El precio unitario del ítem del documento tributario no puede estar vacío.";
+                string MSG_MAX_ENT = "El precio unitario del ítem del documento tributario no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "El precio unitario del ítem del documento tributario no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "El precio unitario del ítem del documento tributario debe ser numérico.";
+                string MSG_NEGATIVO = "El precio unitario del ítem del documento tributario no puede ser menor que cero.";
                 string[] DESCOMPOSICION;
 
                 if (value == null)
@@ -812,7 +812,7 @@ namespace Obj_Compras
                 else
                 {
                     if (!permiteValoresVacios & value.ToString().Equals(""))
-                        throw new S_Excepcion("E", MSG_ERROR1);
+                        throw new S_Excepcion("E", MSG_VACIO);
 
                     value = value.ToString().Replace(".", this.separador).Replace(",", this.separador);
                     DESCOMPOSICION = value.ToString().Split(this.separador.ToCharArray());
@@ -823,20 +823,20 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _PrecioUnitarioItem = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -861,10 +861,10 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 3;
                 int MAX_DEC = 2;
-                string MSG_ERROR2 = "El porcentaje de descuento no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "El porcentaje de descuento no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "El porcentaje de descuento debe ser numérico.";
-                string MSG_ERROR5 = "El porcentaje de descuento no puede ser menor que cero.";
+                string MSG_MAX_ENT = "El porcentaje de descuento no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "El porcentaje de descuento no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "El porcentaje de descuento debe ser numérico.";
+                string MSG_NEGATIVO = "El porcentaje de descuento no puede ser menor que cero.";
                 string[] DESCOMPOSICION;
 
                 if (value == null)
@@ -884,20 +884,20 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _DescuentoPorcentaje = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -922,10 +922,10 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 12;
                 int MAX_DEC = 2;
-                string MSG_ERROR2 = "El valor del descuento no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "El valor del descuento no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "El valor del descuento debe ser numérico.";
-                string MSG_ERROR5 = "El valor del descuento no puede ser menor que cero.";
+                string MSG_MAX_ENT = "El valor del descuento no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "El valor del descuento no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "El valor del descuento debe ser numérico.";
+                string MSG_NEGATIVO = "El valor del descuento no puede ser menor que cero.";
 
                 string[] DESCOMPOSICION;
 
@@ -947,21 +947,21 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
 
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _DescuentoValor = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -987,10 +987,10 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 3;
                 int MAX_DEC = 2;
-                string MSG_ERROR2 = "El porcentaje de recargo no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "El porcentaje de recargo no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "El porcentaje de recargo debe ser numérico.";
-                string MSG_ERROR5 = "El porcentaje de recargo no puede ser menor que cero.";
+                string MSG_MAX_ENT = "El porcentaje de recargo no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "El porcentaje de recargo no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "El porcentaje de recargo debe ser numérico.";
+                string MSG_NEGATIVO = "El porcentaje de recargo no puede ser menor que cero.";
                 string[] DESCOMPOSICION;
 
                 if (value == null)
@@ -1010,20 +1010,20 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _RecargoPorcentaje = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -1047,10 +1047,10 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 12;
                 int MAX_DEC = 6;
-                string MSG_ERROR2 = "El valor del recargo no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "El valor del recargo no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "El valor del recargo debe ser numérico.";
-                string MSG_ERROR5 = "El valor del recargo no puede ser menor que cero.";
+                string MSG_MAX_ENT = "El valor del recargo no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "El valor del recargo no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "El valor del recargo debe ser numérico.";
+                string MSG_NEGATIVO = "El valor del recargo no puede ser menor que cero.";
 
                 string[] DESCOMPOSICION;
 
@@ -1071,21 +1071,21 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _RecargoValor = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -1109,10 +1109,10 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 12;
                 int MAX_DEC = 6;
-                string MSG_ERROR2 = "La cantidad de referencia no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "La cantidad de referencia no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "La cantidad de referencia debe ser numérica.";
-                string MSG_ERROR5 = "La cantidad de referencia no puede ser menor que cero.";
+                string MSG_MAX_ENT = "La cantidad de referencia no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "La cantidad de referencia no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "La cantidad de referencia debe ser numérica.";
+                string MSG_NEGATIVO = "La cantidad de referencia no puede ser menor que cero.";
 
                 string[] DESCOMPOSICION;
 
@@ -1133,21 +1133,21 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
 
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _CantidadReferencia = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
@@ -1203,10 +1203,10 @@ namespace Obj_Compras
                 int DEC = 0;
                 int MAX_ENT = 12;
                 int MAX_DEC = 6;
-                string MSG_ERROR2 = "El precio de referencia no puede tener más de " + MAX_ENT.ToString() + " enteros.";
-                string MSG_ERROR3 = "El precio de referencia no puede tener más de " + MAX_DEC.ToString() + " decimales";
-                string MSG_ERROR4 = "El precio de referencia debe ser numérico.";
-                string MSG_ERROR5 = "El precio de referencia no puede ser menor que cero.";
+                string MSG_MAX_ENT = "El precio de referencia no puede tener más de " + MAX_ENT.ToString() + " enteros.";
+                string MSG_MAX_DEC = "El precio de referencia no puede tener más de " + MAX_DEC.ToString() + " decimales";
+                string MSG_NO_NUMERICO = "El precio de referencia debe ser numérico.";
+                string MSG_NEGATIVO = "El precio de referencia no puede ser menor que cero.";
 
                 string[] DESCOMPOSICION;
 
@@ -1227,21 +1227,21 @@ namespace Obj_Compras
                         DEC = DESCOMPOSICION[1].Length;
 
                     if (ENT > MAX_ENT)
-                        throw new S_Excepcion("E", MSG_ERROR2);
+                        throw new S_Excepcion("E", MSG_MAX_ENT);
 
                     if (DEC > MAX_DEC)
-                        throw new S_Excepcion("E", MSG_ERROR3);
+                        throw new S_Excepcion("E", MSG_MAX_DEC);
 
                     try
                     {
                         decimal Valor = decimal.Parse(value.ToString());
                         if (Valor < 0)
-                            throw new S_Excepcion("E", MSG_ERROR5);
+                            throw new S_Excepcion("E", MSG_NEGATIVO);
                         _PrecioReferencia = Valor;
                     }
                     catch (FormatException)
                     {
-                        throw new S_Excepcion("E", MSG_ERROR4);
+                        throw new S_Excepcion("E", MSG_NO_NUMERICO);
                     }
                 }
             }
